@@ -150,12 +150,13 @@ namespace MusicLearner
 			Toast.MakeText(this, "Press \"back\" once more to exit the application", ToastLength.Short).Show();
 
 			// Entry 0 is the "up" item when the folder has a parent, so a single back press moves
-			// up one level.
+			// up one level; an empty folder has no entry 0.
 			var si = Manager.Instance.GetItem(0);
 
-			if (si.Type == FileType.UpDir)
+			if (si != null && si.Type == FileType.UpDir)
 			{
 				ShowDir(si.MusicFile);
+				Manager.Instance.CurrentDir = si.MusicFile;
 			}
 
 		}

@@ -22,6 +22,35 @@ namespace MusicLearner.Tests
 		}
 
 		[Fact]
+		public void BackMovesUpAndStaysThereAndASecondQuickPressExits()
+		{
+			Phone.Start(("Music/Song.mp3", ""));
+			Phone.Tap("Music");
+
+			Host.Back();
+			Assert.Contains("Press \"back\" once more to exit the application", Host.Toasts);
+			Phone.AssertRows("[Folder] Music");
+
+			Host.ChooseMenu("About");
+			Host.Back();
+			Phone.AssertRows("[Folder] Music");
+
+			Host.Back();
+			Assert.True(Host.Exited);
+		}
+
+		[Fact]
+		public void BackAtAnEmptyRootWarnsThenExits()
+		{
+			Phone.Start();
+
+			Host.Back();
+			Assert.False(Host.Exited);
+			Host.Back();
+			Assert.True(Host.Exited);
+		}
+
+		[Fact]
 		public void AboutShowsTheManual()
 		{
 			Phone.Start();
