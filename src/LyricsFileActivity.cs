@@ -82,14 +82,21 @@ namespace MusicLearner
 		{
 			try
 			{
-				string dir = Path.GetDirectoryName(si.MusicFile) + "/Lyrics";
+				// Lyrics that were found are saved where they were read; a song without lyrics gets
+				// Lyrics/<song>.txt.
+				string filename = si.LyricsFile;
 
-				if (!Directory.Exists(dir))
+				if (String.IsNullOrEmpty(filename))
 				{
-					Directory.CreateDirectory(dir);
-				}
+					string dir = Path.GetDirectoryName(si.MusicFile) + "/Lyrics";
 
-				string filename = dir + "/" + Path.GetFileNameWithoutExtension(si.MusicFile) + ".txt";
+					if (!Directory.Exists(dir))
+					{
+						Directory.CreateDirectory(dir);
+					}
+
+					filename = dir + "/" + Path.GetFileNameWithoutExtension(si.MusicFile) + ".txt";
+				}
 
 				// LyricsFile is set before writing, so it points at the new path even if the write
 				// then fails.

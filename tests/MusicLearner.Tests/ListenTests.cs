@@ -1,3 +1,4 @@
+using System.IO;
 using Android.Runtime;
 using Xunit;
 
@@ -22,6 +23,22 @@ namespace MusicLearner.Tests
 			Assert.Contains("Song Learner: Listen (ListenH)", Host.Screen());
 			Assert.Contains("Caution: translation is longer than original, will be truncated", Host.Toasts);
 			Assert.Equal(new[] { "English Русский", "Hi Привет" }, Host.Rows());
+		}
+
+		[Fact]
+		public void EditLyricsFromTheListenScreenSavesThemWhereTheyWereRead()
+		{
+			Phone.Start(("Song.mp3", ""), ("Song.mp3.txt", "%%%English\nHello"));
+
+			Phone.Tap("Song");
+			Host.ChooseMenu("Edit lyrics");
+			Assert.Contains("Song\n%%%English\nHello\n<Apply>", Host.Screen());
+			Host.Type("%%%English\nHello\n%%%Русский\nПривет");
+			Host.Press("Apply");
+
+			Host.Back();
+			Assert.Equal("%%%English\nHello\n%%%Русский\nПривет", File.ReadAllText("mnt/sdcard/Song.mp3.txt"));
+			Phone.AssertRows("[NotaGU] Song English, Русский");
 		}
 	}
 }
