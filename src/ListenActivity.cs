@@ -44,13 +44,18 @@ namespace MusicLearner
 			}
 			else
 			{
-				SetContentView(Resource.Layout.ListenNothing);
-
-				ImageView iv = FindViewById<ImageView>(Resource.Id.ivNoSong);
-				iv.SetImageResource(Resource.Drawable.NotaNone);
-
-				hasContent = false;
+				SetNoContentView();
 			}
+		}
+
+		private void SetNoContentView()
+		{
+			SetContentView(Resource.Layout.ListenNothing);
+
+			ImageView iv = FindViewById<ImageView>(Resource.Id.ivNoSong);
+			iv.SetImageResource(Resource.Drawable.NotaNone);
+
+			hasContent = false;
 		}
 
 		private void SetHasContentView()
@@ -77,14 +82,14 @@ namespace MusicLearner
 		private Song _song;
 		private void SetAdapter(SongInfo sinfo)
 		{
+			_song = sinfo.SongData;
 			if (_adapter == null)
 			{
-				_song = sinfo.SongData;
 				_adapter = new SongAdapter(this, _song);
 			}
 			else
 			{
-				_adapter.SetSongData(sinfo.SongData);
+				_adapter.SetSongData(_song);
 			}			
 			int viewMode = Intent.GetIntExtra("view_mode", -1);
 
@@ -111,13 +116,28 @@ namespace MusicLearner
 
 			CheckLoadSongData(def);
 
-			SongMode sm = _adapter.ViewMode;
+			// Builds a fresh adapter for the next song but keeps the user's current view mode, which
+			// SetAdapter reads from the intent; a song without lyrics shows the placeholder.
+			if (_adapter != null)
+			{
+				Intent.PutExtra("view_mode", (int)_adapter.ViewMode);
+			}
 
-			// Builds a fresh adapter for the next song but keeps the user's current view mode.
-			_adapter = new SongAdapter(this, _song = def.SongData);
-			_adapter.ViewMode = sm;
+			_adapter = null;
 
-			lvSong.Adapter = _adapter;
+			if (def.SongData == null)
+			{
+				SetNoContentView();
+			}
+			else
+			{
+				if (!hasContent)
+				{
+					SetHasContentView();
+				}
+
+				SetAdapter(def);
+			}
 
 			Manager.Instance.StartPlay(def);
 		}
@@ -157,10 +177,8 @@ namespace MusicLearner
 				{
 					SetHasContentView();
 				}
-                else
-                {
-                    SetAdapter(si);
-                }
+
+				SetAdapter(si);
 			}
 
 			base.OnResume();
@@ -256,6 +274,7 @@ namespace MusicLearner
 
 		private void ReopenAct(SongMode viewMode)
 		{
+			Intent.PutExtra("view_mode", (int)viewMode);
 			_adapter.ViewMode = viewMode;
 			lvSong.Adapter = _adapter;
 		}
