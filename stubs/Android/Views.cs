@@ -9,7 +9,6 @@ namespace Android.Views
 	public enum ViewStates
 	{
 		Visible,
-		Invisible,
 		Gone
 	}
 

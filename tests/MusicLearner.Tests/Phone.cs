@@ -32,6 +32,7 @@ namespace MusicLearner.Tests
 
 			Directory.SetCurrentDirectory(_root);
 			Manager.Instance.CurrentDir = null;
+			Manager.Instance.Stop();
 			Host.Orientation = 0;
 			Host.Start(typeof(Activity1).Assembly);
 		}
