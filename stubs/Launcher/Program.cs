@@ -81,12 +81,13 @@ namespace Launcher
 		}
 
 		/// <summary>
-		/// Prints the screen; the toasts are shown once.
+		/// Prints the screen; the toasts and the web page opened are shown once.
 		/// </summary>
 		private static void Show()
 		{
 			Console.Write(Host.Screen());
 			Host.Toasts.Clear();
+			Host.OpenedUri = null;
 			if (Host.Exited) Console.WriteLine("(the app has exited)");
 		}
 	}
