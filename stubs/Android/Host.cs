@@ -75,7 +75,7 @@ namespace Android.Runtime
 			OpenedUri = null;
 			_app = app;
 
-			Type main = app.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>() != null && t.GetCustomAttribute<ActivityAttribute>().MainLauncher);
+			Type main = app.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
 			StartActivity(new Intent(null, main));
 		}
 
