@@ -62,9 +62,9 @@ namespace MusicLearner
 		{
 			int screenOrientation = WindowManager.DefaultDisplay.Orientation;
 
-			// Orientation value 2 selects the side-by-side layout; any other value uses the
-			// stacked layout.
-			if (screenOrientation == 2)
+			// A landscape rotation (1 or 3) selects the side-by-side layout; any other value uses
+			// the stacked layout.
+			if (screenOrientation == 1 || screenOrientation == 3)
 			{
 				SetContentView(Resource.Layout.ListenH);
 			}
@@ -294,8 +294,8 @@ namespace MusicLearner
 				var result = ReadFile(sinfo.LyricsFile);
 
 				// The first section is the original text and the second is the translation; any
-				// sections after that are ignored.
-				sinfo.SongData = new Song { OriginalLanguage = result[0], TranslationLanguage = result.Count > 1 ? result[1] : new List<string>() };
+				// sections after that are ignored, and an empty file gives no lines.
+				sinfo.SongData = new Song { OriginalLanguage = result.Count > 0 ? result[0] : new List<string>(), TranslationLanguage = result.Count > 1 ? result[1] : new List<string>() };
 			}
 		}
 

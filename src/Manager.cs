@@ -153,8 +153,8 @@ namespace MusicLearner
         }
         public SongInfo GetItem(int number)
         {
-            // An index past the end gives null rather than an exception.
-            if (number >= songs.Count) return null;
+            // An index past the end, or any index before the first scan, gives null rather than an exception.
+            if (songs == null || number >= songs.Count) return null;
             return songs[number] as SongInfo;
         }
 

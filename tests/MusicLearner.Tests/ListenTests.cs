@@ -11,7 +11,7 @@ namespace MusicLearner.Tests
 		public void ListenPlaysTheSongAndShowsItsLinesBesideTheTranslation()
 		{
 			Phone.Start(("Song.mp3", ""), ("Song.mp3.txt", "%%%English\nHello\n%%%Русский\nПривет"),
-				("Long.mp3", ""), ("Long.mp3.txt", "%%%English\nHi\n%%%Русский\nПривет\nмир"));
+				("Long.mp3", ""), ("Long.mp3.txt", "%%%English\nHi\n%%%Русский\nПривет\nмир"), ("Empty.mp3", ""), ("Empty.mp3.txt", ""));
 
 			Phone.Tap("Song");
 			Assert.Contains("Song Learner: Listen (ListenV)", Host.Screen());
@@ -19,11 +19,17 @@ namespace MusicLearner.Tests
 			Assert.Equal(new[] { "English Русский", "Hello Привет" }, Host.Rows());
 
 			Host.Back();
-			Host.Orientation = 2;
+			Host.Orientation = 1;
 			Phone.Tap("Long");
 			Assert.Contains("Song Learner: Listen (ListenH)", Host.Screen());
 			Assert.Contains("Caution: translation is longer than original, will be truncated", Host.Toasts);
 			Assert.Equal(new[] { "English Русский", "Hi Привет" }, Host.Rows());
+
+			// An empty lyrics file plays with no lines.
+			Host.Back();
+			Phone.Tap("Empty");
+			Assert.Contains("player: Started mnt/sdcard/Empty.mp3", Host.Screen());
+			Assert.Empty(Host.Rows());
 		}
 
 		[Fact]
