@@ -129,7 +129,7 @@ namespace MusicLearner
                     MusicFile = file,
                     LyricsFile = lyrics,
                     SongName = Path.GetFileNameWithoutExtension(file),
-                    Languages = new List<string>(lang)
+                    Languages = lang
                 });
                 return true;
             }
@@ -155,7 +155,7 @@ namespace MusicLearner
         {
             // An index past the end, or any index before the first scan, gives null rather than an exception.
             if (songs == null || number >= songs.Count) return null;
-            return songs[number] as SongInfo;
+            return songs[number];
         }
 
         /// <summary>
