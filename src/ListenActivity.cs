@@ -105,16 +105,16 @@ namespace MusicLearner
 		{
 			// Moves only to an immediately following song; a folder, up item or end of list stops
 			// auto-advance.
-			var def = Manager.Instance.GetItem(_num + 1);
+			var next = Manager.Instance.GetItem(_num + 1);
 
-			if (def == null || def.Type != FileType.Song)
+			if (next == null || next.Type != FileType.Song)
 			{
 				return;
 			}
 
 			_num++;
 
-			CheckLoadSongData(def);
+			CheckLoadSongData(next);
 
 			// Builds a fresh adapter for the next song but keeps the user's current view mode, which
 			// SetAdapter reads from the intent; a song without lyrics shows the placeholder.
@@ -125,7 +125,7 @@ namespace MusicLearner
 
 			_adapter = null;
 
-			if (def.SongData == null)
+			if (next.SongData == null)
 			{
 				SetNoContentView();
 			}
@@ -136,10 +136,10 @@ namespace MusicLearner
 					SetHasContentView();
 				}
 
-				SetAdapter(def);
+				SetAdapter(next);
 			}
 
-			Manager.Instance.StartPlay(def);
+			Manager.Instance.StartPlay(next);
 		}
 
 		public override void OnBackPressed()
