@@ -239,15 +239,15 @@ namespace MusicLearner
 			switch (item.ItemId)
 			{
 				case 1: // switch to 2 lang
-					ReopenAct(SongMode.Both);
+					SwitchViewMode(SongMode.Both);
 					break;
 
 				case 2: // original only
-					ReopenAct(SongMode.Original);
+					SwitchViewMode(SongMode.Original);
 					break;
 
 				case 3: // translation only
-					ReopenAct(SongMode.Translation);
+					SwitchViewMode(SongMode.Translation);
 					break;
 
 				case 5: // pause playback
@@ -272,7 +272,7 @@ namespace MusicLearner
 			return base.OnOptionsItemSelected(item);
 		}
 
-		private void ReopenAct(SongMode viewMode)
+		private void SwitchViewMode(SongMode viewMode)
 		{
 			Intent.PutExtra("view_mode", (int)viewMode);
 			_adapter.ViewMode = viewMode;
